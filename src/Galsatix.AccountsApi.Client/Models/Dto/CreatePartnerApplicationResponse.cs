@@ -1,0 +1,29 @@
+namespace Galsatix.AccountsApi.Client.Models.Dto
+{
+	using System.Runtime.Serialization;
+
+	/// <summary>
+	/// CreatePartnerApplicationResponse.
+	/// </summary>
+	[DataContract]
+	public class CreatePartnerApplicationResponse : ResourceBaseResponse
+	{
+		/// <summary>
+		/// Gets or sets the account identifier.
+		/// </summary>
+		/// <value>
+		/// The account identifier.
+		/// </value>
+		[DataMember]
+		public int AccountId { get; set; }
+
+		/// <summary>
+		/// Gets or sets the keys online customer.
+		/// </summary>
+		/// <value>
+		/// The keys online customer.
+		/// </value>
+		[DataMember]
+		public long? KeysOnlineCustomerId { get; set; }
+	}
+}

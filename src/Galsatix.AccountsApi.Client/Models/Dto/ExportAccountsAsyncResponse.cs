@@ -1,0 +1,12 @@
+namespace Galsatix.AccountsApi.Client.Models.Dto
+{
+	using System.Runtime.Serialization;
+
+	/// <summary>
+	/// ExportAccountsAsyncResponse.
+	/// </summary>
+	[DataContract]
+	public class ExportAccountsAsyncResponse : ExportAsyncResponse
+	{
+	}
+}

@@ -1,0 +1,12 @@
+namespace Galsatix.AccountsApi.Client.Models.Dto
+{
+	using System.Runtime.Serialization;
+
+	/// <summary>
+	/// ExportLicensesAsyncResponse.
+	/// </summary>
+	[DataContract]
+	public class ExportLicensesAsyncResponse : ExportAsyncResponse
+	{
+	}
+}

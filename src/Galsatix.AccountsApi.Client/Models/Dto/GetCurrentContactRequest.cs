@@ -1,0 +1,9 @@
+namespace Galsatix.AccountsApi.Client.Models.Dto
+{
+	/// <summary>
+	/// GetCurrentContactForAccountRequest.
+	/// </summary>
+	public class GetCurrentContactRequest : ResourceBaseRequest
+	{
+	}
+}
