@@ -17,7 +17,7 @@ namespace Galsatix.AccountsApi.Client.Helpers
         private IConfiguration _configuration;
 
         internal AccountsWebClient(IConfiguration configuration = null, string accept = "application/json", 
-            string contentType = "application/json", string authorization = null, string productCode = null, 
+            string contentType = "application/json", string authorizationHeader = null, string productCode = null, 
             string impersonationToken = null, IDictionary<string, string> customHeaders = null)
         {
             if (configuration == null)
@@ -46,8 +46,8 @@ namespace Galsatix.AccountsApi.Client.Helpers
                 Headers[HttpRequestHeader.Accept] = accept;
                 Headers[HttpRequestHeader.ContentType] = contentType;
                 Headers[HttpRequestHeader.UserAgent] = "AccountsApi.Client";
-                if (!string.IsNullOrWhiteSpace(authorization))
-                    Headers[HttpRequestHeader.Authorization] = authorization;
+                if (!string.IsNullOrWhiteSpace(authorizationHeader))
+                    Headers[HttpRequestHeader.Authorization] = authorizationHeader;
                 if (!string.IsNullOrWhiteSpace(productCode))
                     Headers["X-Galsatix-ProductCode"] = productCode;
                 if (!string.IsNullOrWhiteSpace(impersonationToken))

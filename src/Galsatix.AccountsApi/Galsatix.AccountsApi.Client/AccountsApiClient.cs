@@ -175,7 +175,7 @@ namespace Galsatix.AccountsApi.Client
                 try
                 {
                     var responseString =
-                        await client.UploadStringTaskAsync($"{_configuration.ServiceBaseUrl}{Endpoint.Import}/Licenses",
+                        await client.UploadStringTaskAsync($"{_configuration.ServiceBaseUrl}{ConfigurationConstants.ImportEndpoint}/Licenses",
                             HttpRequestMethod.POST, request.JSONString);
                 }
                 catch (WebException ex)
@@ -208,7 +208,7 @@ namespace Galsatix.AccountsApi.Client
                 try
                 {
                     var responseString = await client.UploadStringTaskAsync(
-                        $"{_configuration.ServiceBaseUrl}{Endpoint.Location}/GetGeoLocation", HttpRequestMethod.POST,
+                        $"{_configuration.ServiceBaseUrl}{ConfigurationConstants.LocationEndpoint}/GetGeoLocation", HttpRequestMethod.POST,
                         request.RequestBody);
                     response = client.GetResponseObject<GetGeoLocationResponse>(responseString);
                 }
@@ -239,7 +239,7 @@ namespace Galsatix.AccountsApi.Client
                 try
                 {
                     var responseString =
-                        await client.UploadStringTaskAsync($"{_configuration.ServiceBaseUrl}{Endpoint.Location}/LookupCountry",
+                        await client.UploadStringTaskAsync($"{_configuration.ServiceBaseUrl}{ConfigurationConstants.LocationEndpoint}/LookupCountry",
                             HttpRequestMethod.POST, request.RequestBody);
                     response = client.GetResponseObject<LookupCountryResponse>(responseString);
                 }
@@ -275,7 +275,7 @@ namespace Galsatix.AccountsApi.Client
                 try
                 {
                     var responseString = await client.UploadStringTaskAsync(
-                        $"{_configuration.ServiceBaseUrl}{Endpoint.License}/FreeLicenseUpgrade",
+                        $"{_configuration.ServiceBaseUrl}{ConfigurationConstants.LicenseEndpoint}/FreeLicenseUpgrade",
                         HttpRequestMethod.POST, request.RequestBody);
                     response = client.GetResponseObject<FreeLicenseUpgradeResponse>(responseString);
 
@@ -322,7 +322,7 @@ namespace Galsatix.AccountsApi.Client
                 try
                 {
                     var responseString = await client.UploadStringTaskAsync(
-                        $"{_configuration.ServiceBaseUrl}{Endpoint.License}/VerifyFreeLicenseUpgrade",
+                        $"{_configuration.ServiceBaseUrl}{ConfigurationConstants.LicenseEndpoint}/VerifyFreeLicenseUpgrade",
                         HttpRequestMethod.POST, request.RequestBody);
                     response = client.GetResponseObject<VerifyFreeLicenseUpgradeResponse>(responseString);
                 }
@@ -368,7 +368,7 @@ namespace Galsatix.AccountsApi.Client
                 try
                 {
                     var responseString = await client.UploadStringTaskAsync(
-                        $"{_configuration.ServiceBaseUrl}{Endpoint.License}/Search",
+                        $"{_configuration.ServiceBaseUrl}{ConfigurationConstants.LicenseEndpoint}/Search",
                         HttpRequestMethod.POST, request.RequestBody);
                     response = client.GetResponseObject<SearchLicenseResponse>(responseString);
                 }
@@ -414,7 +414,7 @@ namespace Galsatix.AccountsApi.Client
                 try
                 {
                     var responseString = await client.UploadStringTaskAsync(
-                        $"{_configuration.ServiceBaseUrl}{Endpoint.License}/InsertProductKey",
+                        $"{_configuration.ServiceBaseUrl}{ConfigurationConstants.LicenseEndpoint}/InsertProductKey",
                         HttpRequestMethod.POST, request.RequestBody);
                     response = client.GetResponseObject<InsertProductKeyResponse>(responseString);
                 }
@@ -461,7 +461,7 @@ namespace Galsatix.AccountsApi.Client
                 try
                 {
                     var responseString = await client.UploadStringTaskAsync(
-                        $"{_configuration.ServiceBaseUrl}{Endpoint.License}/SetLicenseProperties",
+                        $"{_configuration.ServiceBaseUrl}{ConfigurationConstants.LicenseEndpoint}/SetLicenseProperties",
                         HttpRequestMethod.POST, request.RequestBody);
                     response = client.GetResponseObject<SetLicensePropertiesResponse>(responseString);
                 }
@@ -497,7 +497,7 @@ namespace Galsatix.AccountsApi.Client
                 try
                 {
                     var responseString = await client.UploadStringTaskAsync(
-                        $"{_configuration.ServiceBaseUrl}{Endpoint.PartnerAutomation}/Create",
+                        $"{_configuration.ServiceBaseUrl}{ConfigurationConstants.PartnerAutomation}/Create",
                         HttpRequestMethod.POST, request.RequestBody);
                     response = client.GetResponseObject<CreatePartnerApplicationResponse>(responseString);
                 }
@@ -530,7 +530,7 @@ namespace Galsatix.AccountsApi.Client
                 try
                 {
                     var responseString = await client.UploadStringTaskAsync(
-                        $"{_configuration.ServiceBaseUrl}{Endpoint.PartnerAutomation}/Activate",
+                        $"{_configuration.ServiceBaseUrl}{ConfigurationConstants.PartnerAutomation}/Activate",
                         HttpRequestMethod.POST, request.RequestBody);
                     response = client.GetResponseObject<ActivatePartnerApplicationResponse>(responseString);
                 }
@@ -566,7 +566,7 @@ namespace Galsatix.AccountsApi.Client
                 try
                 {
                     var responseString = await client.UploadStringTaskAsync(
-                        $"{_configuration.ServiceBaseUrl}{Endpoint.Report}/ExportAccountsAsync",
+                        $"{_configuration.ServiceBaseUrl}{ConfigurationConstants.ReportEndpoint}/ExportAccountsAsync",
                         HttpRequestMethod.POST, request.RequestBody);
                     response = client.GetResponseObject<ExportAccountsAsyncResponse>(responseString);
                 }
@@ -600,7 +600,7 @@ namespace Galsatix.AccountsApi.Client
                 try
                 {
                     var responseString = await client.UploadStringTaskAsync(
-                        $"{_configuration.ServiceBaseUrl}{Endpoint.Report}/ExportLicensesAsync",
+                        $"{_configuration.ServiceBaseUrl}{ConfigurationConstants.ReportEndpoint}/ExportLicensesAsync",
                         HttpRequestMethod.POST, request.RequestBody);
                     response = client.GetResponseObject<ExportLicensesAsyncResponse>(responseString);
                 }
@@ -634,7 +634,7 @@ namespace Galsatix.AccountsApi.Client
                 try
                 {
                     var responseString = await client.UploadStringTaskAsync(
-                        $"{_configuration.ServiceBaseUrl}{Endpoint.Report}/ExportStatus",
+                        $"{_configuration.ServiceBaseUrl}{ConfigurationConstants.ReportEndpoint}/ExportStatus",
                         HttpRequestMethod.POST, request.RequestBody);
                     response = client.GetResponseObject<ExportStatusResponse>(responseString);
                 }
@@ -670,7 +670,7 @@ namespace Galsatix.AccountsApi.Client
                 try
                 {
                     var responseString = await client.UploadStringTaskAsync(
-                        $"{_configuration.ServiceBaseUrl}{Endpoint.Salesforce}/QueueQuote", HttpRequestMethod.POST,
+                        $"{_configuration.ServiceBaseUrl}{ConfigurationConstants.SalesforceEndpoint}/QueueQuote", HttpRequestMethod.POST,
                         request.RequestBody);
                     response = client.GetResponseObject<QueueQuoteResponse>(responseString);
                 }
@@ -706,7 +706,7 @@ namespace Galsatix.AccountsApi.Client
                 try
                 {
                     var responseString = await client.UploadStringTaskAsync(
-                        $"{_configuration.ServiceBaseUrl}{Endpoint.Usage}/Single", HttpRequestMethod.POST,
+                        $"{_configuration.ServiceBaseUrl}{ConfigurationConstants.UsageEndpoint}/Single", HttpRequestMethod.POST,
                         request.RequestBody);
                     response = client.GetResponseObject<PostSingleUsageResponse>(responseString);
                 }
@@ -752,7 +752,7 @@ namespace Galsatix.AccountsApi.Client
                 try
                 {
                     var responseString = await client.UploadStringTaskAsync(
-                        $"{_configuration.ServiceBaseUrl}{Endpoint.Usage}/Batch",
+                        $"{_configuration.ServiceBaseUrl}{ConfigurationConstants.UsageEndpoint}/Batch",
                         HttpRequestMethod.POST, request.RequestBody);
                     response = client.GetResponseObject<PostBatchUsageResponse>(responseString);
                 }
@@ -798,7 +798,7 @@ namespace Galsatix.AccountsApi.Client
                 try
                 {
                     var responseString = await client.UploadStringTaskAsync(
-                        $"{_configuration.ServiceBaseUrl}{Endpoint.Usage}/Upload", HttpRequestMethod.POST,
+                        $"{_configuration.ServiceBaseUrl}{ConfigurationConstants.UsageEndpoint}/Upload", HttpRequestMethod.POST,
                         request.RequestBody);
                     response = client.GetResponseObject<UploadUsageResponse>(responseString);
                 }
@@ -844,7 +844,7 @@ namespace Galsatix.AccountsApi.Client
                 try
                 {
                     var responseString = await client.UploadStringTaskAsync(
-                        $"{_configuration.ServiceBaseUrl}{Endpoint.Event}/Single", HttpRequestMethod.POST,
+                        $"{_configuration.ServiceBaseUrl}{ConfigurationConstants.EventEndpoint}/Single", HttpRequestMethod.POST,
                         request.RequestBody);
                     response = client.GetResponseObject<PostSingleEventResponse>(responseString);
                 }
@@ -890,7 +890,7 @@ namespace Galsatix.AccountsApi.Client
                 try
                 {
                     var responseString = await client.UploadStringTaskAsync(
-                        $"{_configuration.ServiceBaseUrl}{Endpoint.Event}/Batch",
+                        $"{_configuration.ServiceBaseUrl}{ConfigurationConstants.EventEndpoint}/Batch",
                         HttpRequestMethod.POST, request.RequestBody);
                     response = client.GetResponseObject<PostBatchEventResponse>(responseString);
                 }
@@ -936,7 +936,7 @@ namespace Galsatix.AccountsApi.Client
                 try
                 {
                     var responseString = await client.UploadStringTaskAsync(
-                        $"{_configuration.ServiceBaseUrl}{Endpoint.Event}/Upload", HttpRequestMethod.POST,
+                        $"{_configuration.ServiceBaseUrl}{ConfigurationConstants.EventEndpoint}/Upload", HttpRequestMethod.POST,
                         request.RequestBody);
                     response = client.GetResponseObject<UploadEventsResponse>(responseString);
                 }
@@ -1242,7 +1242,7 @@ namespace Galsatix.AccountsApi.Client
             {
                 try
                 {
-                    var responseString = await client.DownloadStringTaskAsync(string.Format("{0}{1}/GetUrl", _configuration.ServiceBaseUrl, Endpoint.Purchase));
+                    var responseString = await client.DownloadStringTaskAsync(string.Format("{0}{1}/GetUrl", _configuration.ServiceBaseUrl, ConfigurationConstants.PurchaseEndpoint));
                     response = client.GetResponseObject<GetPurchaseUrlResponse>(responseString);
                 }
                 catch (WebException ex)
@@ -1299,7 +1299,7 @@ namespace Galsatix.AccountsApi.Client
             {
                 try
                 {
-                    var responseString = await client.UploadStringTaskAsync($"{_configuration.ServiceBaseUrl}{Endpoint.Contact}/AuthenticateUser",
+                    var responseString = await client.UploadStringTaskAsync($"{_configuration.ServiceBaseUrl}{ConfigurationConstants.ContactEndpoint}/AuthenticateUser",
                         request.RequestBody);
                     response = client.GetResponseObject<AuthenticateUserResponse>(responseString);
                 }
@@ -1344,7 +1344,7 @@ namespace Galsatix.AccountsApi.Client
             {
                 try
                 {
-                    var responseString = await client.UploadStringTaskAsync($"{_configuration.ServiceBaseUrl}{Endpoint.Contact}/SignInProduct",
+                    var responseString = await client.UploadStringTaskAsync($"{_configuration.ServiceBaseUrl}{ConfigurationConstants.ContactEndpoint}/SignInProduct",
                         request.RequestBody);
                     response = client.GetResponseObject<SignInProductResponse>(responseString);
                 }
@@ -1390,7 +1390,7 @@ namespace Galsatix.AccountsApi.Client
             {
                 try
                 {
-                    var responseString = await client.UploadStringTaskAsync($"{_configuration.ServiceBaseUrl}{Endpoint.Contact}/Search", request.RequestBody);
+                    var responseString = await client.UploadStringTaskAsync($"{_configuration.ServiceBaseUrl}{ConfigurationConstants.ContactEndpoint}/Search", request.RequestBody);
                     response = client.GetResponseObject<SearchContactResponse>(responseString);
                 }
                 catch (WebException ex)
@@ -1446,7 +1446,7 @@ namespace Galsatix.AccountsApi.Client
             {
                 try
                 {
-                    var responseString = await client.UploadStringTaskAsync(string.Format("{0}{1}/ResetPassword", _configuration.ServiceBaseUrl, Endpoint.Contact),
+                    var responseString = await client.UploadStringTaskAsync(string.Format("{0}{1}/ResetPassword", _configuration.ServiceBaseUrl, ConfigurationConstants.ContactEndpoint),
                         request.RequestBody);
                     response = client.GetResponseObject<SendPasswordResetCodeResponse>(responseString);
                 }
@@ -1491,7 +1491,7 @@ namespace Galsatix.AccountsApi.Client
             {
                 try
                 {
-                    var responseString = await client.UploadStringTaskAsync(string.Format("{0}{1}/GetAutoSignInUrl", _configuration.ServiceBaseUrl, Endpoint.Contact),
+                    var responseString = await client.UploadStringTaskAsync(string.Format("{0}{1}/GetAutoSignInUrl", _configuration.ServiceBaseUrl, ConfigurationConstants.ContactEndpoint),
                         request.RequestBody);
                     response = client.GetResponseObject<GetAutoSignInUrlResponse>(responseString);
                 }
@@ -1536,7 +1536,7 @@ namespace Galsatix.AccountsApi.Client
             {
                 try
                 {
-                    var responseString = await client.DownloadStringTaskAsync(string.Format("{0}{1}/CurrentContact", _configuration.ServiceBaseUrl, Endpoint.Contact));
+                    var responseString = await client.DownloadStringTaskAsync(string.Format("{0}{1}/CurrentContact", _configuration.ServiceBaseUrl, ConfigurationConstants.ContactEndpoint));
                     response = client.GetResponseObject<GetCurrentContactResponse>(responseString);
                 }
                 catch (WebException ex)
@@ -1584,7 +1584,7 @@ namespace Galsatix.AccountsApi.Client
             {
                 try
                 {
-                    var responseString = await client.UploadStringTaskAsync($"{_configuration.ServiceBaseUrl}{Endpoint.Registration}/Create",
+                    var responseString = await client.UploadStringTaskAsync($"{_configuration.ServiceBaseUrl}{ConfigurationConstants.RegistrationEndpoint}/Create",
                         HttpRequestMethod.POST, request.RequestBody);
                     response = client.GetResponseObject<CreateRegistrationResponse>(responseString);
                 }
@@ -1617,7 +1617,7 @@ namespace Galsatix.AccountsApi.Client
             {
                 try
                 {
-                    var responseString = await client.UploadStringTaskAsync($"{_configuration.ServiceBaseUrl}{Endpoint.Registration}/Modify",
+                    var responseString = await client.UploadStringTaskAsync($"{_configuration.ServiceBaseUrl}{ConfigurationConstants.RegistrationEndpoint}/Modify",
                         HttpRequestMethod.POST, request.RequestBody);
                     response = client.GetResponseObject<ModifyRegistrationResponse>(responseString);
                 }
@@ -1663,7 +1663,7 @@ namespace Galsatix.AccountsApi.Client
             {
                 try
                 {
-                    var responseString = await client.DownloadStringTaskAsync(string.Format("{0}{1}/Overview", _configuration.ServiceBaseUrl, Endpoint.Registration));
+                    var responseString = await client.DownloadStringTaskAsync(string.Format("{0}{1}/Overview", _configuration.ServiceBaseUrl, ConfigurationConstants.RegistrationEndpoint));
                     response = client.GetResponseObject<GetRegistrationOverviewResponse>(responseString);
                 }
                 catch (WebException ex)
@@ -1706,7 +1706,7 @@ namespace Galsatix.AccountsApi.Client
             {
                 try
                 {
-                    var responseString = await client.DownloadStringTaskAsync(string.Format("{0}{1}/Details", _configuration.ServiceBaseUrl, Endpoint.Registration));
+                    var responseString = await client.DownloadStringTaskAsync(string.Format("{0}{1}/Details", _configuration.ServiceBaseUrl, ConfigurationConstants.RegistrationEndpoint));
                     response = client.GetResponseObject<GetRegistrationDetailsResponse>(responseString);
                 }
                 catch (WebException ex)
@@ -1749,7 +1749,7 @@ namespace Galsatix.AccountsApi.Client
             {
                 try
                 {
-                    var responseString = await client.DownloadStringTaskAsync(string.Format("{0}{1}/CurrentLicenses", _configuration.ServiceBaseUrl, Endpoint.Registration));
+                    var responseString = await client.DownloadStringTaskAsync(string.Format("{0}{1}/CurrentLicenses", _configuration.ServiceBaseUrl, ConfigurationConstants.RegistrationEndpoint));
                     response = client.GetResponseObject<GetCurrentLicensesResponse>(responseString);
                 }
                 catch (WebException ex)

@@ -31,7 +31,7 @@ namespace Galsatix.AccountsApi.Client.Models.Dto
     }
 
     [DataContract]
-    public class SignInProductRequest : AuthenticateUserRequest
+    public partial class SignInProductRequest : AuthenticateUserRequest
     {}
     [DataContract]
     public class SignInProductResponse : AuthenticateUserResponse
@@ -89,7 +89,7 @@ namespace Galsatix.AccountsApi.Client.Models.Dto
     {}
 
     [DataContract()]
-    public class SearchContactRequest : ResourceBaseRequest
+    public partial class SearchContactRequest : ResourceBaseRequest
     {
 
         public SearchContactRequest()

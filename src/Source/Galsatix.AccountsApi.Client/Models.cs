@@ -474,7 +474,7 @@ namespace Galsatix.AccountsApi.Client.Models
 
     }
     [DataContract]
-    public class Result
+    public partial class Result
     {
         private bool _isSuccess;
         public Result(int code, string message)

@@ -4,15 +4,13 @@ using Galsatix.AccountsApi.Client.Models.Dto;
 
 namespace Galsatix.AccountsApi.Client.Models.Dto
 {
-    [DataContract]
-    public class GetGeoLocationRequest : ResourceBaseRequest
+    public partial class GetGeoLocationRequest
     {
         [DataMember]
         public string IpAddress { get; set; }
     }
 
-    [DataContract]
-    public class GetGeoLocationResponse : BaseResponse
+    public partial class GetGeoLocationResponse
     {
         [DataMember]
         public GeoLocation Location { get; set; }
@@ -31,15 +29,13 @@ namespace Galsatix.AccountsApi.Client.Models.Dto
         public string CountryIso2 { get; set; }
     }
 
-    [DataContract]
-    public class LookupCountryRequest : ResourceBaseRequest
+    public partial class LookupCountryRequest
     {
         [DataMember]
         public string CountryName { get; set; }
     }
 
-    [DataContract]
-    public class LookupCountryResponse : BaseResponse
+    public partial class LookupCountryResponse
     {
         [DataMember]
         public List<LocalizedCountry> LocalizedCountries { get; set; }

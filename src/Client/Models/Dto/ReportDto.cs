@@ -5,12 +5,11 @@ using Galsatix.AccountsApi.Client.Models.Dto;
 
 namespace Galsatix.AccountsApi.Client.Models.Dto
 {
-    [DataContract]
-    public class ExportAccountsAsyncRequest : BaseRequest
+    public partial class ExportAccountsAsyncRequest
     {
         public ExportAccountsAsyncRequest()
         {
-            IncludeAccountTypes = AccountType.Enduser | AccountType.Reseller | AccountType.Distributor;
+            IncludeAccountTypes = Models.AccountType.Enduser | Models.AccountType.Reseller | Models.AccountType.Distributor;
             MaximumCreatedOn = DateTime.UtcNow.AddDays(1);
         }
 
@@ -22,18 +21,9 @@ namespace Galsatix.AccountsApi.Client.Models.Dto
 
         [DataMember]
         public AccountType IncludeAccountTypes { get; set; }
-
-        public override bool Valid
-        {
-            get
-            {
-                return base.Valid && IncludeAccountTypes != 0;
-            }
-        }
     }
 
-    [DataContract]
-    public class ExportAccountsAsyncResponse : ResourceBaseResponse 
+    public partial class ExportAccountsAsyncResponse
     { 
         [DataMember]
         public string ResourcePath { get; set; }
@@ -42,8 +32,7 @@ namespace Galsatix.AccountsApi.Client.Models.Dto
         public DateTime Timestamp { get; set; }
     }
 
-    [DataContract]
-    public class ExportLicensesAsyncRequest : BaseRequest
+    public partial class ExportLicensesAsyncRequest
     {
         [DataMember]
         public DateTime? MinimumCreatedOn { get; set; }
@@ -55,8 +44,7 @@ namespace Galsatix.AccountsApi.Client.Models.Dto
         public bool IncludeLicenseKeys { get; set; }
     }
 
-    [DataContract]
-    public class ExportLicensesAsyncResponse : ResourceBaseResponse
+    public partial class ExportLicensesAsyncResponse
     {
         [DataMember]
         public string ResourcePath { get; set; }
@@ -65,15 +53,13 @@ namespace Galsatix.AccountsApi.Client.Models.Dto
         public DateTime Timestamp { get; set; }
     }
 
-    [DataContract]
-    public class ExportStatusRequest : ResourceBaseRequest
+    public partial class ExportStatusRequest
     {
         [DataMember]
         public DateTime? StatusOnAfterDateTime { get; set; }
     }
 
-    [DataContract]
-    public class ExportStatusResponse : ResourceBaseResponse
+    public partial class ExportStatusResponse
     {
         [DataMember]
         public IList<ExportAccount> Accounts { get; set; }

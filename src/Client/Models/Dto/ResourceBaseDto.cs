@@ -3,8 +3,7 @@ using Galsatix.AccountsApi.Client.Models.Dto;
 
 namespace Galsatix.AccountsApi.Client.Models.Dto
 {
-    [DataContract]
-    public abstract class ResourceBaseRequest : BaseRequest
+    public abstract partial class ResourceBaseRequest
     {
         /// <summary>
         /// Sets the token used to identify the product instance.
@@ -12,8 +11,7 @@ namespace Galsatix.AccountsApi.Client.Models.Dto
         public string ClientId { get; set; }
     }
 
-    [DataContract]
-    public abstract class ResourceBaseResponse : BaseResponse
+    public abstract partial class ResourceBaseResponse
     {
         /// <summary>
         /// Unique Identifier of the account resource

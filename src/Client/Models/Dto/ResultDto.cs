@@ -6,8 +6,7 @@ namespace Galsatix.AccountsApi.Client.Models
     /// <summary>
     /// Outcome and details of a given request.
     /// </summary>
-    [DataContract]
-    public class Result
+    public partial class Result
     {
         /// <summary>
         /// An outcome value that indcates success or failure.
@@ -20,11 +19,6 @@ namespace Galsatix.AccountsApi.Client.Models
         /// </summary>
         [DataMember]
         public string Details { get; set; }
-
-        public static Result New(int outcomeValue, string details)
-        {
-            return new Result { OutcomeValue = outcomeValue, Details = details };
-        }
 
         /// <summary>
         /// Default success object.

@@ -6,7 +6,7 @@ namespace Galsatix.AccountsApi.Client.Models.Dto
 	/// Represents the authentication response of the Access Token endpoint.
 	/// </summary>
 	[DataContract]
-	public class AuthorizationResponse : BaseResponse
+	public partial class AuthorizationResponse : BaseResponse
 	{
 		/// <summary>
 		/// Gets or sets the authorization token.

@@ -9,15 +9,6 @@ namespace Galsatix.AccountsApi.Client.Models.Dto
 	public class CreatePartnerApplicationResponse : ResourceBaseResponse
 	{
 		/// <summary>
-		/// Gets or sets the account identifier.
-		/// </summary>
-		/// <value>
-		/// The account identifier.
-		/// </value>
-		[DataMember]
-		public int AccountId { get; set; }
-
-		/// <summary>
 		/// Gets or sets the keys online customer.
 		/// </summary>
 		/// <value>

@@ -6,7 +6,7 @@ namespace Galsatix.AccountsApi.Client.Models.Dto
 	/// ExportAccountsAsyncRequest.
 	/// </summary>
 	[DataContract]
-	public class ExportAccountsAsyncRequest : ExportAsyncRequest
+	public partial class ExportAccountsAsyncRequest : ExportAsyncRequest
 	{
 		/// <summary>
 		/// Gets or sets the type of the account.

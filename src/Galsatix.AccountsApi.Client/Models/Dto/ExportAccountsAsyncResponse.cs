@@ -6,7 +6,7 @@ namespace Galsatix.AccountsApi.Client.Models.Dto
 	/// ExportAccountsAsyncResponse.
 	/// </summary>
 	[DataContract]
-	public class ExportAccountsAsyncResponse : ExportAsyncResponse
+	public partial class ExportAccountsAsyncResponse : ExportAsyncResponse
 	{
 	}
 }

@@ -6,7 +6,7 @@ namespace Galsatix.AccountsApi.Client.Models.Dto
 	/// ExportLicensesAsyncRequest.
 	/// </summary>
 	[DataContract]
-	public class ExportLicensesAsyncRequest : ExportAsyncRequest
+	public partial class ExportLicensesAsyncRequest : ExportAsyncRequest
 	{
 		/// <summary>
 		/// Gets or sets the related customer identifier.

@@ -6,7 +6,7 @@ namespace Galsatix.AccountsApi.Client.Models.Dto
 	/// ExportLicensesAsyncResponse.
 	/// </summary>
 	[DataContract]
-	public class ExportLicensesAsyncResponse : ExportAsyncResponse
+	public partial class ExportLicensesAsyncResponse : ExportAsyncResponse
 	{
 	}
 }

@@ -8,7 +8,7 @@ namespace Galsatix.AccountsApi.Client.Models.Dto
 	/// ExportStatusRequest.
 	/// </summary>
 	[DataContract]
-	public class ExportStatusRequest : ResourceBaseRequest
+	public partial class ExportStatusRequest : ResourceBaseRequest
 	{
 		/// <summary>
 		/// Gets or sets the job unique identifier.

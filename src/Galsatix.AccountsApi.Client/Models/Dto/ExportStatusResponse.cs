@@ -6,7 +6,7 @@ namespace Galsatix.AccountsApi.Client.Models.Dto
 	/// ExportStatusResponse.
 	/// </summary>
 	[DataContract]
-	public class ExportStatusResponse : ResourceBaseResponse
+	public partial class ExportStatusResponse : ResourceBaseResponse
 	{
 		/// <summary>
 		/// Gets or sets the URL.

@@ -6,7 +6,7 @@ namespace Galsatix.AccountsApi.Client.Models.Dto
 	/// GetAutoSignInUrlRequest.
 	/// </summary>
 	[DataContract]
-	public class GetAutoSignInUrlRequest : ResourceBaseRequest
+	public partial class GetAutoSignInUrlRequest : ResourceBaseRequest
 	{
 		/// <summary>
 		/// Gets or sets the redirect URL code.

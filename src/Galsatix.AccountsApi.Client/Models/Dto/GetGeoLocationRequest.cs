@@ -6,7 +6,7 @@ namespace Galsatix.AccountsApi.Client.Models.Dto
 	/// GetGeoLocationRequest.
 	/// </summary>
 	[DataContract]
-	public class GetGeoLocationRequest : ResourceBaseRequest
+	public partial class GetGeoLocationRequest : ResourceBaseRequest
 	{
 		/// <summary>
 		/// Gets or sets the IpAdress.

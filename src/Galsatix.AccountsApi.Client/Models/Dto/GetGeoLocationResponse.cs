@@ -6,7 +6,7 @@ namespace Galsatix.AccountsApi.Client.Models.Dto
 	/// GetGeoLocationResponse.
 	/// </summary>
 	[DataContract]
-	public class GetGeoLocationResponse : ResourceBaseResponse
+	public partial class GetGeoLocationResponse : ResourceBaseResponse
 	{
 		/// <summary>
 		/// Gets or sets the geolocation.
@@ -15,6 +15,6 @@ namespace Galsatix.AccountsApi.Client.Models.Dto
 		/// The geolocation.
 		/// </value>
 		[DataMember]
-		public GeoLocation GeoLocation { get; set; }
+		public Models.GeoLocation GeoLocation { get; set; }
 	}
 }

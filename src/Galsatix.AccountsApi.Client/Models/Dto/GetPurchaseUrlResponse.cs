@@ -6,7 +6,7 @@ namespace Galsatix.AccountsApi.Client.Models.Dto
 	/// GetPurchaseUrlResponse.
 	/// </summary>
 	[DataContract]
-	public class GetPurchaseUrlResponse : ResourceBaseResponse
+	public partial class GetPurchaseUrlResponse : ResourceBaseResponse
 	{
 		/// <summary>
 		/// Gets or sets the purchase URL.

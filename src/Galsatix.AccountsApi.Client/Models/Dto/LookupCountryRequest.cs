@@ -6,7 +6,7 @@ namespace Galsatix.AccountsApi.Client.Models.Dto
 	/// LookupCountryRequest.
 	/// </summary>
 	[DataContract]
-	public class LookupCountryRequest : ResourceBaseRequest
+	public partial class LookupCountryRequest : ResourceBaseRequest
 	{
 		/// <summary>
 		/// Gets or sets the IpAdress.

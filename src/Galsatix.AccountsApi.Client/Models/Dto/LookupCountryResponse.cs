@@ -6,7 +6,7 @@ namespace Galsatix.AccountsApi.Client.Models.Dto
 	/// LookupCountryResponse.
 	/// </summary>
 	[DataContract]
-	public class LookupCountryResponse : ResourceBaseResponse
+	public partial class LookupCountryResponse : ResourceBaseResponse
 	{
 		/// <summary>
 		/// Gets or sets the country.

@@ -6,7 +6,7 @@ namespace Galsatix.AccountsApi.Client.Models.Dto
 	/// PostEventResponse.
 	/// </summary>
 	[DataContract]
-	public class PostBatchEventResponse : BaseResponse
+	public partial class PostBatchEventResponse : BaseResponse
 	{
 	}
 }

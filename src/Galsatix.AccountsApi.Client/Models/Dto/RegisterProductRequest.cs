@@ -9,7 +9,7 @@ namespace Galsatix.AccountsApi.Client.Models.Dto
 	/// Represents the request to register a product.
 	/// </summary>
 	[DataContract]
-	public class RegisterProductRequest : BaseRequest
+	public partial class RegisterProductRequest : BaseRequest
 	{
 		/// <summary>
 		/// Gets or sets the product code.

@@ -7,7 +7,7 @@ namespace Galsatix.AccountsApi.Client.Models.Dto
 	/// Represent the base request for all the API requests.
 	/// </summary>
 	[DataContract]
-	public abstract class ResourceBaseRequest : BaseRequest
+	public abstract partial class ResourceBaseRequest : BaseRequest
 	{
 		/// <summary>
 		/// Gets or sets the authorization token.

@@ -6,7 +6,7 @@ namespace Galsatix.AccountsApi.Client.Models.Dto
     /// Represent the base response class for any API response.
     /// </summary>
     [DataContract]
-	public abstract class ResourceBaseResponse : BaseResponse
+	public abstract partial class ResourceBaseResponse : BaseResponse
 	{
 	}
 }

@@ -7,7 +7,7 @@ namespace Galsatix.AccountsApi.Client.Models.Dto
 	/// SearchContactResponse.
 	/// </summary>
 	[DataContract]
-	public class SearchContactResponse : ResourceBaseResponse
+	public partial class SearchContactResponse : ResourceBaseResponse
 	{
 		/// <summary>
 		/// Gets or sets the total items.

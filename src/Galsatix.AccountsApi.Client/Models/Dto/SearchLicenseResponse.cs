@@ -7,7 +7,7 @@ namespace Galsatix.AccountsApi.Client.Models.Dto
 	/// SearchLicenseResponse.
 	/// </summary>
 	[DataContract]
-	public class SearchLicenseResponse : ResourceBaseResponse
+	public partial class SearchLicenseResponse : ResourceBaseResponse
 	{
 		/// <summary>
 		/// Gets or sets the total items.

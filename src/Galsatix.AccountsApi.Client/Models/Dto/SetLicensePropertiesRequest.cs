@@ -6,7 +6,7 @@ namespace Galsatix.AccountsApi.Client.Models.Dto
 	/// SetLicensePropertiesRequest
 	/// </summary>
 	[DataContract]
-	public class SetLicensePropertiesRequest : ResourceBaseRequest
+	public partial class SetLicensePropertiesRequest : ResourceBaseRequest
 	{
 		/// <summary>
 		/// Initializes a new instance of the <see cref="SetLicensePropertiesRequest" /> class.

@@ -6,7 +6,7 @@ namespace Galsatix.AccountsApi.Client.Models.Dto
 	/// VerifyFreeLicenseUpgradeResponse.
 	/// </summary>
 	[DataContract]
-	public class VerifyFreeLicenseUpgradeResponse : ResourceBaseResponse
+	public partial class VerifyFreeLicenseUpgradeResponse : ResourceBaseResponse
 	{
 		/// <summary>
 		/// Gets or sets the target product name.
