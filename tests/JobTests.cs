@@ -204,7 +204,7 @@ namespace Galsatix.AccountsApi.Client.Tests
             var imported = await client.ImportLicensesAsync(new LicensesRequest { AuthorizationToken = client.AuthorizationToken, JSONString = licences });
             var refused = await client.ImportLicensesAsync(new LicensesRequest { AuthorizationToken = client.AuthorizationToken, JSONString = "{ }" });
 
-            Assert.True(imported.Result.IsSuccess);
+            Assert.Equal("1 licences imported", imported.Result.Message);
             Assert.Equal(-400, refused.Result.Code);
         }
 

@@ -37,6 +37,9 @@ namespace Galsatix.AccountsApi.Client.Tests
             var results = new[]
             {
                 (await noToken.GetCurrentContactAsync()).Result,
+                (await client.GetGeoLocationAsync(new GetGeoLocationRequest { IpAdress = "127.0.0.1" })).Result,
+                (await client.LookupCountryAsync(new LookupCountryRequest { CountryName = "Germany" })).Result,
+                (await client.ImportLicensesAsync(new LicensesRequest { JSONString = "[]" })).Result,
                 (await client.AuthorizeAsync("ada@example.com", null)).Result,
                 (await client.RefreshAuthorizationAsync(" ")).Result,
                 (await client.RegisterProductAsync(new RegisterProductRequest { ProductCode = "ONG" })).Result,

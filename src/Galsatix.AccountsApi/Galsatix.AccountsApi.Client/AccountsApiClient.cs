@@ -166,7 +166,10 @@ namespace Galsatix.AccountsApi.Client
         {
             var response = new LicensesResponse();
             if (!request.Valid)
+            {
+                response.Result = Models.Result.New(invalidRequest);
                 return response;
+            }
 
             using (var client = new AccountsWebClient(_configuration, HttpContentTypes.JSON, HttpContentTypes.JSON,
                 authorizationHeader: request.AuthorizationHeader, productCode: _productCode,
@@ -177,6 +180,7 @@ namespace Galsatix.AccountsApi.Client
                     var responseString =
                         await client.UploadStringTaskAsync($"{_configuration.ServiceBaseUrl}{ConfigurationConstants.ImportEndpoint}/Licenses",
                             HttpRequestMethod.POST, request.JSONString);
+                    response = client.GetResponseObject<LicensesResponse>(responseString);
                 }
                 catch (WebException ex)
                 {
@@ -199,7 +203,10 @@ namespace Galsatix.AccountsApi.Client
         {
             var response = new GetGeoLocationResponse();
             if (!request.Valid)
+            {
+                response.Result = Models.Result.New(invalidRequest);
                 return response;
+            }
 
             using (var client = new AccountsWebClient(_configuration, HttpContentTypes.JSON, HttpContentTypes.JSON,
                 authorizationHeader: request.AuthorizationHeader, productCode: _productCode,
@@ -230,7 +237,10 @@ namespace Galsatix.AccountsApi.Client
         {
             var response = new LookupCountryResponse();
             if (!request.Valid)
+            {
+                response.Result = Models.Result.New(invalidRequest);
                 return response;
+            }
 
             using (var client = new AccountsWebClient(_configuration, HttpContentTypes.JSON, HttpContentTypes.JSON,
                 authorizationHeader: request.AuthorizationHeader, productCode: _productCode,
