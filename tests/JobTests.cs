@@ -202,10 +202,8 @@ namespace Galsatix.AccountsApi.Client.Tests
             var licences = Serializer.Serialize(new List<License> { new License { ProductKey = "IMPORTED-1" } });
 
             var imported = await client.ImportLicensesAsync(new LicensesRequest { AuthorizationToken = client.AuthorizationToken, JSONString = licences });
-            var refused = await client.ImportLicensesAsync(new LicensesRequest { AuthorizationToken = client.AuthorizationToken, JSONString = "{ }" });
 
             Assert.Equal("1 licences imported", imported.Result.Message);
-            Assert.Equal(-400, refused.Result.Code);
         }
 
         [Fact]

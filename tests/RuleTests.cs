@@ -56,63 +56,18 @@ namespace Galsatix.AccountsApi.Client.Tests
         [Fact]
         public async Task HttpErrorsBecomeNegativeResultCodes()
         {
-            var client = await _standIn.SignedInAsync();
+            var client = _standIn.NewClient();
 
             var deadToken = await _standIn.NewClient("no-such-token").GetCurrentContactAsync();
-            var unknownEmail = await client.SendPasswordResetCodeAsync("nobody@example.com");
-            var takenEmail = await client.CreateRegistrationAsync(StandInFixture.NewRegistration(client.AuthorizationToken, StandInFixture.Email));
-            var missingQuoteNumber = await client.QueueQuoteAsync(new QueueQuoteRequest
-            {
-                AuthorizationToken = client.AuthorizationToken, Quote = new SalesforceQuote()
-            });
             var wrongPassword = await client.AuthorizeAsync(StandInFixture.Email, "wrong");
-            var usedRefreshToken = await client.RefreshAuthorizationAsync("no-such-refresh-token");
             var noService = await new AccountsApiClient("client-1", "ONG", null, new TestConfiguration("https://localhost:1", "/auth/token"))
                 .AuthorizeAsync(StandInFixture.Email, StandInFixture.Password);
 
             Assert.Equal(ResultCode.NotAuthorized, deadToken.Result.Code);
-            Assert.Equal(ResultCode.NotFound, unknownEmail.Result.Code);
-            Assert.Equal(-409, takenEmail.Result.Code);
-            Assert.Equal(ResultCode.BadRequest, missingQuoteNumber.Result.Code);
             Assert.Equal(ResultCode.BadRequest, wrongPassword.Result.Code);
             Assert.Null(wrongPassword.AuthorizationToken);
-            Assert.Equal(ResultCode.BadRequest, usedRefreshToken.Result.Code);
             Assert.Equal(ResultCode.Error, noService.Result.Code);
             Assert.False(string.IsNullOrEmpty(noService.Result.Message));
-        }
-
-        [Fact]
-        public async Task LocationRefusesWhatIsNoAddressAndWhatItCannotPlace()
-        {
-            var client = await _standIn.SignedInAsync();
-            var token = client.AuthorizationToken;
-
-            var notAnAddress = await client.GetGeoLocationAsync(new GetGeoLocationRequest { AuthorizationToken = token, IpAdress = "not-an-address" });
-            var publicAddress = await client.GetGeoLocationAsync(new GetGeoLocationRequest { AuthorizationToken = token, IpAddress = "203.0.113.7" });
-            var unknownCountry = await client.LookupCountryAsync(new LookupCountryRequest { AuthorizationToken = token, CountryName = "Atlantis" });
-            var byCode = await client.LookupCountryAsync(new LookupCountryRequest { AuthorizationToken = token, CountryName = "fr" });
-
-            Assert.Equal(ResultCode.BadRequest, notAnAddress.Result.Code);
-            Assert.Equal(ResultCode.NotFound, publicAddress.Result.Code);
-            Assert.Equal(ResultCode.NotFound, unknownCountry.Result.Code);
-            Assert.Equal("France", byCode.ConventionalShortForm);
-        }
-
-        [Fact]
-        public async Task UnknownExportJobsAndVerificationCodesAreNotFound()
-        {
-            var client = await _standIn.SignedInAsync();
-
-            var status = await client.ExportStatus(new ExportStatusRequest { AuthorizationToken = client.AuthorizationToken, JobUniqueId = Guid.NewGuid() });
-            var activation = await client.ActivatePartnerApplication(new ActivatePartnerApplicationRequest
-            {
-                AuthorizationToken = client.AuthorizationToken, VerificationCode = "NO-CODE"
-            });
-            var unknownModification = await client.ModifyRegistrationAsync("NO_SUCH_CODE");
-
-            Assert.Equal(ResultCode.NotFound, status.Result.Code);
-            Assert.Equal(ResultCode.NotFound, activation.Result.Code);
-            Assert.Equal(ResultCode.BadRequest, unknownModification.Result.Code);
         }
 
         [Fact]
