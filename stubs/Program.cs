@@ -10,7 +10,7 @@ namespace Galsatix.AccountsApi.StandIn
     {
         public static async Task<int> Main(string[] args)
         {
-            var settings = new ConfigurationBuilder().AddEnvironmentVariables("STANDIN_").AddCommandLine(args).Build();
+            var settings = new ConfigurationBuilder().AddCommandLine(args).Build();
             if (string.IsNullOrWhiteSpace(settings["email"]) || string.IsNullOrWhiteSpace(settings["password"]))
             {
                 Console.Error.WriteLine("usage: --email ADDRESS --password PASSWORD [--port PORT]");

@@ -33,7 +33,6 @@ namespace Galsatix.AccountsApi.StandIn
         private readonly Dictionary<string, (StandInAccount Account, DateTime ExpiresAt)> _accessTokens =
             new Dictionary<string, (StandInAccount, DateTime)>();
         private readonly Dictionary<string, StandInAccount> _refreshTokens = new Dictionary<string, StandInAccount>();
-        private readonly Dictionary<string, StandInAccount> _oneTimeCodes = new Dictionary<string, StandInAccount>();
         private readonly List<(StandInAccount Account, string Kind, object Item)> _storedItems =
             new List<(StandInAccount, string, object)>();
         private readonly List<(StandInAccount Account, SalesforceQuote Quote)> _quotes = new List<(StandInAccount, SalesforceQuote)>();
@@ -217,12 +216,10 @@ namespace Galsatix.AccountsApi.StandIn
         {
             if (string.IsNullOrWhiteSpace(redirectUrlCode))
                 throw new StandInError(HttpStatusCode.BadRequest, "A redirect URL code is needed.");
-            var code = NewCode();
-            _oneTimeCodes[code] = account;
             return new GetAutoSignInUrlResponse
             {
                 AccountId = account.Account.AccountId,
-                Url = $"{BaseUrl}/AutoSignIn?RedirectUrlCode={Uri.EscapeDataString(redirectUrlCode)}&Code={code}"
+                Url = $"{BaseUrl}/AutoSignIn?RedirectUrlCode={Uri.EscapeDataString(redirectUrlCode)}&Code={NewCode()}"
             };
         }
 
@@ -265,7 +262,7 @@ namespace Galsatix.AccountsApi.StandIn
                 InternalKey = NewCode(),
                 BillingStatus = LicenseBillingStatus.NotPaid,
                 BillingStatusDateString = DateTime.UtcNow.ToString("o"),
-                Product = new Product { Id = product.GetHashCode() & 0xffff, Name = product, ProductCode = product },
+                Product = new Product { Id = ++_nextId, Name = product, ProductCode = product },
                 Attributes = new ParameterCollection { { "ModificationCode", modificationCode } }
             });
             return new ModifyRegistrationResponse
