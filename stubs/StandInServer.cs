@@ -175,24 +175,26 @@ namespace Galsatix.AccountsApi.StandIn
                     Licenses = store.CurrentRegistration(account).Licenses.Where(license => !license.IsExpired).ToList()
                 }));
 
+            Func<Event, bool> validEvent = e => e != null && e.Valid;
+            Func<Usage, bool> validUsage = u => u != null && u.Valid;
             _app.MapPost("/Event/Single", Handle<PostSingleEventRequest>((account, request, _) =>
-                store.StoreItems(account, new[] { request.Event }, e => e != null && e.Valid, "event", new PostSingleEventResponse(), null)));
+                store.StoreItems(account, new[] { request.Event }, validEvent, "event", new PostSingleEventResponse(), null)));
             _app.MapPost("/Event/Batch", Handle<PostBatchEventRequest>((account, request, _) =>
             {
                 var response = new PostBatchEventResponse();
-                return store.StoreItems(account, request.EventList, e => e != null && e.Valid, "event", response, response.ResultList);
+                return store.StoreItems(account, request.EventList, validEvent, "event", response, response.ResultList);
             }));
             _app.MapPost("/Event/Upload", Handle<UploadEventsRequest>((account, request, _) =>
-                store.StoreItems(account, request.EventList, e => e != null && e.Valid, "event", new UploadEventsResponse(), null)));
+                store.StoreItems(account, request.EventList, validEvent, "event", new UploadEventsResponse(), null)));
             _app.MapPost("/Usage/Single", Handle<PostSingleUsageRequest>((account, request, _) =>
-                store.StoreItems(account, new[] { request.Usage }, u => u != null && u.Valid, "usage", new PostSingleUsageResponse(), null)));
+                store.StoreItems(account, new[] { request.Usage }, validUsage, "usage", new PostSingleUsageResponse(), null)));
             _app.MapPost("/Usage/Batch", Handle<PostBatchUsageRequest>((account, request, _) =>
             {
                 var response = new PostBatchUsageResponse();
-                return store.StoreItems(account, request.UsageList, u => u != null && u.Valid, "usage", response, response.ResultList);
+                return store.StoreItems(account, request.UsageList, validUsage, "usage", response, response.ResultList);
             }));
             _app.MapPost("/Usage/Upload", Handle<UploadUsageRequest>((account, request, _) =>
-                store.StoreItems(account, request.UsageList, u => u != null && u.Valid, "usage", new UploadUsageResponse(), null)));
+                store.StoreItems(account, request.UsageList, validUsage, "usage", new UploadUsageResponse(), null)));
 
             _app.MapGet("/Purchase/GetUrl", Handle<GetPurchaseUrlRequest>((account, _, context) =>
                 store.GetPurchaseUrl(account, context.Request.Headers["X-Galsatix-ProductCode"])));
