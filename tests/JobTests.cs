@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Net;
+using System.Runtime.Serialization;
 using System.Threading.Tasks;
 using Galsatix.AccountsApi.Client.Helpers;
 using Galsatix.AccountsApi.Client.Models;
@@ -33,6 +36,11 @@ namespace Galsatix.AccountsApi.Client.Tests
             });
             var byPair = await client.AuthorizeAsync(StandInFixture.Email, StandInFixture.Password);
             var refreshed = await client.RefreshAuthorizationAsync(byPair.RefreshToken);
+            var admin = await _standIn.SignedInAsync();
+            var plusAddress = StandInFixture.NewRegistration(admin.AuthorizationToken, $"{Guid.NewGuid():N}+tag@example.com");
+            plusAddress.Contact.UserIdentity.Password = "Pa&ss+w=rd %1";
+            await admin.CreateRegistrationAsync(plusAddress);
+            var formCharacters = await client.AuthorizeAsync(plusAddress.Contact.EmailAddress, "Pa&ss+w=rd %1");
 
             Assert.True(byRequest.Result.IsSuccess);
             Assert.Equal(StandInFixture.Email, byRequest.EmailAddress);
@@ -41,6 +49,8 @@ namespace Galsatix.AccountsApi.Client.Tests
             Assert.True(refreshed.Result.IsSuccess);
             Assert.NotEqual(byPair.RefreshToken, refreshed.RefreshToken);
             Assert.True((await _standIn.NewClient(refreshed.AuthorizationToken).GetCurrentContactAsync()).Result.IsSuccess);
+            Assert.True(formCharacters.Result.IsSuccess, formCharacters.Result.ToString());
+            Assert.Null(ServicePointManager.ServerCertificateValidationCallback);
         }
 
         [Fact]
@@ -143,6 +153,7 @@ namespace Galsatix.AccountsApi.Client.Tests
             var purchase = await client.GetPurchaseUrlAsync();
 
             Assert.Equal($"{_standIn.Server.Url}/Purchase/Buy?AccountId={accountId}&ProductCode={StandInFixture.ProductCode}", purchase.PurchaseUrl);
+            new DataContractSerializer(typeof(GetPurchaseUrlResponse)).WriteObject(Stream.Null, purchase);
         }
 
         [Fact]
@@ -238,6 +249,7 @@ namespace Galsatix.AccountsApi.Client.Tests
             Assert.Equal(_standIn.Server.Url + accountsJob.ResourcePath, accounts.Url);
             Assert.Equal(accountId, accounts.Accounts.Single().AccountId);
             Assert.Equal(71, licences.Licenses.Single().LicenseId);
+            new DataContractSerializer(typeof(ExportAccount)).WriteObject(Stream.Null, accounts.Accounts.Single());
         }
 
         [Fact]

@@ -7,9 +7,6 @@ using Galsatix.AccountsApi.Client.Models.Dto;
 using Galsatix.AccountsApi.StandIn;
 using Xunit;
 
-// AccountsWebClient sets the process-wide certificate callback, so the calls run one at a time.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 namespace Galsatix.AccountsApi.Client.Tests
 {
     /// <summary>

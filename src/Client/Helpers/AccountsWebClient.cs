@@ -56,8 +56,6 @@ namespace Galsatix.AccountsApi.Client.Helpers
                     foreach (var customHeader in customHeaders)
                         Headers[customHeader.Key] = customHeader.Value;
             }
-
-            ServicePointManager.ServerCertificateValidationCallback = new RemoteCertificateValidationCallback(AcceptCertification);
         }
 
         protected override WebRequest GetWebRequest(Uri address)
@@ -67,6 +65,7 @@ namespace Galsatix.AccountsApi.Client.Helpers
             {
                 request = base.GetWebRequest(address);
                 request.Timeout = _configuration.RequestTimeout;
+                ((HttpWebRequest)request).ServerCertificateValidationCallback = new RemoteCertificateValidationCallback(AcceptCertification);
             }
             return request;
         }

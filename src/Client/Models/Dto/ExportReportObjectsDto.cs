@@ -127,10 +127,10 @@ namespace Galsatix.AccountsApi.Client.Models.Dto
     [DataContract]
     public enum ExportStatus 
     { 
-        Waiting = 0, 
-        Running = 1, 
-        CompletedSuccess = 2, 
-        CompletedWithWarnings = 4, 
-        CompletedWithErrors = 8
+        [EnumMember] Waiting = 0, 
+        [EnumMember] Running = 1, 
+        [EnumMember] CompletedSuccess = 2, 
+        [EnumMember] CompletedWithWarnings = 4, 
+        [EnumMember] CompletedWithErrors = 8
     }
 }

@@ -96,7 +96,7 @@ namespace Galsatix.AccountsApi.Client.Models.Dto
     }
 
     [DataContract]
-    public enum UrlType { SalesPage, SelfServicePortal }
+    public enum UrlType { [EnumMember] SalesPage, [EnumMember] SelfServicePortal }
 
     public partial class VerifyFreeLicenseUpgradeResponse
     {

@@ -1,5 +1,6 @@
 namespace Galsatix.AccountsApi.Client.Models.Dto
 {
+	using System.Net;
 	using System.Runtime.Serialization;
 	using System.Text;
 
@@ -45,11 +46,11 @@ namespace Galsatix.AccountsApi.Client.Models.Dto
 			{
 			    var requestBody = new StringBuilder();
 
-			    requestBody.Append($"username={Username}");
+			    requestBody.Append($"username={WebUtility.UrlEncode(Username)}");
 			    requestBody.Append("&");
-			    requestBody.Append($"password={Password}");
+			    requestBody.Append($"password={WebUtility.UrlEncode(Password)}");
 			    requestBody.Append("&");
-			    requestBody.Append($"client_id={ClientId}");
+			    requestBody.Append($"client_id={WebUtility.UrlEncode(ClientId)}");
 			    requestBody.Append("&");
 			    requestBody.Append($"grant_type={GrantType}");
 			    return requestBody.ToString();

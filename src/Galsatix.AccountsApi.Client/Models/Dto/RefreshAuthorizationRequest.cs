@@ -1,5 +1,6 @@
 namespace Galsatix.AccountsApi.Client.Models.Dto
 {
+	using System.Net;
 	using System.Runtime.Serialization;
 	using System.Security.Principal;
 	using System.Text;
@@ -39,9 +40,9 @@ namespace Galsatix.AccountsApi.Client.Models.Dto
 			{
 				var requestBody = new StringBuilder();
 
-				requestBody.Append($"refresh_token={RefreshToken}");
+				requestBody.Append($"refresh_token={WebUtility.UrlEncode(RefreshToken)}");
 			    requestBody.Append("&");
-				requestBody.Append($"client_id={ClientId}");
+				requestBody.Append($"client_id={WebUtility.UrlEncode(ClientId)}");
 			    requestBody.Append("&");
 			    requestBody.Append($"grant_type={GrantType}");
 				return requestBody.ToString();
