@@ -81,7 +81,15 @@ namespace Galsatix.AccountsApi.StandIn
             var server = new StandInServer(app, trusted, store);
             server.MapRoutes();
 
-            await app.StartAsync();
+            try
+            {
+                await app.StartAsync();
+            }
+            catch
+            {
+                await server.DisposeAsync(); // a failed start (a port in use) leaves no certificate trusted
+                throw;
+            }
             var address = app.Services.GetRequiredService<IServer>().Features.Get<IServerAddressesFeature>().Addresses.First();
             server.Url = $"https://localhost:{new Uri(address).Port}";
             store.BaseUrl = server.Url;
