@@ -13,8 +13,8 @@ namespace Galsatix.AccountsApi.Client
 {
     public class AccountsApiClient : IAccountsApiClient
     {
-        private const int unknownErrorCode = -1;
-        private const int invalidRequest = -1002;
+        private const int unknownErrorCode = ResultCode.Error;
+        private const int invalidRequest = ResultCode.InvalidParameter;
 
         private string _productCode;
         private string _clientId;

@@ -78,7 +78,7 @@ namespace Galsatix.AccountsApi.Client.Helpers
             if (responseObject == null)
             {
                 responseObject = new T();
-                responseObject.Result = Models.Result.New(-1, "Error deserializing the response");
+                responseObject.Result = Models.Result.New(ResultCode.Error, "Error deserializing the response");
             }
 
             return responseObject;

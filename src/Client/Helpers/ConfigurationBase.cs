@@ -1,14 +1,16 @@
+using Galsatix.AccountsApi.Client.Models;
+
 namespace Galsatix.AccountsApi.Client.Helpers
 {
     public abstract class ConfigurationBase : IConfiguration
     {
         public ConfigurationBase()
         {
-            RequestTimeout = 60000;
+            RequestTimeout = ConfigurationConstants.RequestTimeout;
             ProductRegistrationEndpoint = "/auth/register";
         }
 
-        public ConfigurationBase(string serviceBaseUrl, string authEndpoint, int requestTimeout = 60000)
+        public ConfigurationBase(string serviceBaseUrl, string authEndpoint, int requestTimeout = ConfigurationConstants.RequestTimeout)
         {
             ServiceBaseUrl = serviceBaseUrl;
             AuthorizationEndpoint = authEndpoint;

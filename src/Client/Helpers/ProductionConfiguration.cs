@@ -1,3 +1,5 @@
+using Galsatix.AccountsApi.Client.Models;
+
 namespace Galsatix.AccountsApi.Client.Helpers
 {
     public class ProductionConfiguration : ConfigurationBase
@@ -10,7 +12,7 @@ namespace Galsatix.AccountsApi.Client.Helpers
             CertificateSubject = "CN=*.vendor.example"; 
         }
 
-        public ProductionConfiguration(string serviceBaseUrl, string authEndpoint, int requestTimeout = 60000)
+        public ProductionConfiguration(string serviceBaseUrl, string authEndpoint, int requestTimeout = ConfigurationConstants.RequestTimeout)
             : base (serviceBaseUrl, authEndpoint, requestTimeout)
         {
         }

@@ -1,3 +1,5 @@
+using Galsatix.AccountsApi.Client.Models;
+
 namespace Galsatix.AccountsApi.Client.Helpers
 {
     public class StagingConfiguration : ConfigurationBase
@@ -11,7 +13,7 @@ namespace Galsatix.AccountsApi.Client.Helpers
         }
 
 
-        public StagingConfiguration(string serviceBaseUrl, string authEndpoint, int requestTimeout = 60000)
+        public StagingConfiguration(string serviceBaseUrl, string authEndpoint, int requestTimeout = ConfigurationConstants.RequestTimeout)
             : base(serviceBaseUrl, authEndpoint, requestTimeout)
         {
         }
