@@ -10,9 +10,9 @@ namespace Galsatix.AccountsApi.Client.Helpers
     {
         public static string Serialize<T>(T obj) where T : class
         {
-            string teststr = null;
+            string json = null;
             if (obj == null)
-                return teststr;
+                return json;
 
             try
             {
@@ -22,7 +22,7 @@ namespace Galsatix.AccountsApi.Client.Helpers
                 using (MemoryStream ms = new MemoryStream())
                 {
                     ser.WriteObject(ms, obj);
-                    teststr = Encoding.Default.GetString(ms.ToArray());
+                    json = Encoding.Default.GetString(ms.ToArray());
                 }
 
             }
@@ -30,7 +30,7 @@ namespace Galsatix.AccountsApi.Client.Helpers
             {
             }
 
-            return teststr;
+            return json;
         }
 
         public static T Deserialize<T>(string str) where T : class
