@@ -103,10 +103,9 @@ namespace Galsatix.AccountsApi.Client
 
             string responseString = null;
 
-            var response = ex.Response;
             try
             {
-                HttpWebResponse httpResponse = response as HttpWebResponse;
+                var httpResponse = ex.Response as HttpWebResponse;
 
                 if (httpResponse != null)
                 {
@@ -1170,10 +1169,7 @@ namespace Galsatix.AccountsApi.Client
                 if (errorResult != null)
                     response.Result = Models.Result.New(unknownErrorCode, errorResult.Error);
                 else
-                {
-                    const string message = "Error deserializing the response";
-                    response.Result = Models.Result.New(unknownErrorCode, message);
-                }
+                    response.Result = Models.Result.New(unknownErrorCode, "Error deserializing the response");
             }
             else
                 response.Result = Models.Result.Positive();
@@ -1187,10 +1183,9 @@ namespace Galsatix.AccountsApi.Client
 
             string responseString = null;
 
-            var response = ex.Response;
             try
             {
-                HttpWebResponse httpResponse = response as HttpWebResponse;
+                var httpResponse = ex.Response as HttpWebResponse;
 
                 if (httpResponse != null)
                 {
