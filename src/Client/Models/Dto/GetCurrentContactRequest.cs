@@ -1,7 +1,7 @@
 namespace Galsatix.AccountsApi.Client.Models.Dto
 {
 	/// <summary>
-	/// GetCurrentContactForAccountRequest.
+	/// GetCurrentContactRequest.
 	/// </summary>
 	public class GetCurrentContactRequest : ResourceBaseRequest
 	{

@@ -1,7 +1,7 @@
 namespace Galsatix.AccountsApi.Client.Models.Dto
 {
 	/// <summary>
-	/// GetCurrentContactForAccountResponse.
+	/// GetCurrentContactResponse.
 	/// </summary>
 	public class GetCurrentContactResponse : ResourceBaseResponse
 	{

@@ -3,7 +3,7 @@ namespace Galsatix.AccountsApi.Client.Models.Dto
 	using System.Runtime.Serialization;
 
 	/// <summary>
-	/// LicencesRequest.
+	/// LicensesRequest.
 	/// </summary>
 	[DataContract]
 	public class LicensesRequest : ResourceBaseRequest

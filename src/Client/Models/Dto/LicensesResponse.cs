@@ -3,7 +3,7 @@ namespace Galsatix.AccountsApi.Client.Models.Dto
 	using System.Runtime.Serialization;
 
 	/// <summary>
-	/// LicencesResponse.
+	/// LicensesResponse.
 	/// </summary>
 	[DataContract]
 	public class LicensesResponse : ResourceBaseResponse

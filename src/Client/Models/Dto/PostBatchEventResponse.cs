@@ -3,7 +3,7 @@ namespace Galsatix.AccountsApi.Client.Models.Dto
 	using System.Runtime.Serialization;
 
 	/// <summary>
-	/// PostEventResponse.
+	/// PostBatchEventResponse.
 	/// </summary>
 	[DataContract]
 	public partial class PostBatchEventResponse : BaseResponse

@@ -3,7 +3,7 @@ namespace Galsatix.AccountsApi.Client.Models.Dto
 	using System.Runtime.Serialization;
 
 	/// <summary>
-	/// PostEventResponse.
+	/// PostSingleEventResponse.
 	/// </summary>
 	[DataContract]
 	public class PostSingleEventResponse : BaseResponse

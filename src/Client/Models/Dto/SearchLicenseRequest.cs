@@ -4,7 +4,7 @@ namespace Galsatix.AccountsApi.Client.Models.Dto
 	using System.Runtime.Serialization;
 
 	/// <summary>
-	/// SearchLicenceRequest.
+	/// SearchLicenseRequest.
 	/// </summary>
 	[DataContract]
 	public class SearchLicenseRequest : ResourceBaseRequest
