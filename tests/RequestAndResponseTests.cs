@@ -11,14 +11,14 @@ using Xunit;
 namespace Galsatix.AccountsApi.Client.Tests
 {
     /// <summary>
-    /// The rules that the jobs rest on.
+    /// Request validation and bodies, error mapping, results and the parsing of response values.
     /// </summary>
     [Collection("StandIn")]
-    public class RuleTests
+    public class RequestAndResponseTests
     {
         private readonly StandInFixture _standIn;
 
-        public RuleTests(StandInFixture standIn)
+        public RequestAndResponseTests(StandInFixture standIn)
         {
             _standIn = standIn;
         }

@@ -13,14 +13,14 @@ using Xunit;
 namespace Galsatix.AccountsApi.Client.Tests
 {
     /// <summary>
-    /// One test a job of AccountsApiClient, over HTTPS against the stand-in.
+    /// Each call of AccountsApiClient, over HTTPS against the stand-in.
     /// </summary>
     [Collection("StandIn")]
-    public class JobTests
+    public class AccountsApiClientTests
     {
         private readonly StandInFixture _standIn;
 
-        public JobTests(StandInFixture standIn)
+        public AccountsApiClientTests(StandInFixture standIn)
         {
             _standIn = standIn;
         }
