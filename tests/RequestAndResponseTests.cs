@@ -82,7 +82,7 @@ namespace Galsatix.AccountsApi.Client.Tests
             Assert.False(notFound > -404 || notFound < -404);
             Assert.True(notFound.Equals(-404));
             Assert.False(notFound.Equals(null));
-            Assert.Throws<InvalidOperationException>(() => notFound.Equals("-404"));
+            Assert.False(notFound.Equals("-404"));
             Assert.Equal("-404: missing", notFound.ToString());
             Assert.Equal("0", Result.Positive().ToString());
             Assert.False(notFound.IsSuccess);

@@ -615,7 +615,7 @@ namespace Galsatix.AccountsApi.Client.Models
             }
             catch { }
 
-            throw new InvalidOperationException(string.Format("Cannot compare result to an object of type '{0}'", obj.GetType().ToString()));
+            return false;
         }
 
         public override int GetHashCode()

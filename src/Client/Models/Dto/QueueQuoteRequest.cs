@@ -27,7 +27,7 @@ namespace Galsatix.AccountsApi.Client.Models.Dto
 		{
 			get
 			{
-				return base.Valid;
+				return base.Valid && Quote != null;
 			}
 		}
 	}
